@@ -18,12 +18,12 @@ namespace TORBENIX.Editor
 
     private EReason reason;
 
-    public AnalyzerException(EReason reason) { }
+    public AnalyzerException(EReason reason) { this.reason = reason; }
 
     public AnalyzerException.EReason Reason
     {
-      get { return EReason.NoTS; }
-      set { }
+      get { return reason; }
+      set { reason = value; }
     }
   }
 }

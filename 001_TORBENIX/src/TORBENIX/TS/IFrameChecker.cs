@@ -1,0 +1,7 @@
+namespace TORBENIX.TS
+{
+  public interface IFrameChecker
+  {
+    bool IsKeyFrame(byte[] packet);
+  }
+}
