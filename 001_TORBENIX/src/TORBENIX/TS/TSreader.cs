@@ -19,7 +19,7 @@ namespace TORBENIX.TS
       byte[] packet = new byte[(int)packetSize];
       if (Read(packet, 0, packet.Length) < packet.Length)
         return null;
-      return packetSize == PacketSize.M2TS ? packet[4..] : packet[..188];
+      return packetSize == PacketSize.M2TS ? packet[4..] : packet[..(int)PacketSize.TS];
     }
   }
 }
